@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class setcolorBUtton : MonoBehaviour {
+
+	public playsetting setting; 
+	public Color32 color;
+
+	public void OnClick(){
+		setting._SetCarColor(color);
+	}
+}
