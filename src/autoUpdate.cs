@@ -6,6 +6,7 @@ public class autoUpdate : MonoBehaviour {
 public int bundleVersion;
 public GameObject messageBox;
 public UILabel messageLB;
+public string updateUrl = "http://updates.example/cd4/cd4_upd.txt";
 
 	void Start () 
 	{
@@ -14,7 +15,7 @@ public UILabel messageLB;
 
 	IEnumerator ChechUpdate ()
 	{
-		WWW www = new WWW("http://updates.example/cd4/cd4_upd.txt");
+		WWW www = new WWW(updateUrl);
 		yield return www;
 		// A failed request shows nothing.
 		if(string.IsNullOrEmpty(www.error))

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.Cameras
+{
+    public abstract class AbstractTargetFollower : MonoBehaviour
+    {
+    }
+}
