@@ -39,10 +39,6 @@ public class GameObject : Object
 
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-    public T GetComponentInChildren<T>() =>
-        Host.objects.Where(o => o.transform.Under(transform)).OrderBy(o => o != this)
-            .Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
-
     public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
 
     public void SetActive(bool value)
@@ -68,7 +64,11 @@ public class Component : Object
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
     public T GetComponent<T>() => gameObject.GetComponent<T>();
-    public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+
+    // Itself first, then the objects under it.
+    public T GetComponentInChildren<T>() =>
+        Host.objects.Where(o => o.transform.Under(transform)).OrderBy(o => o != gameObject)
+            .Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 }
 
 public class Behaviour : Component
@@ -136,7 +136,7 @@ public class Transform : Component
 
     public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
 
-    public Vector3 forward => Quaternion.Euler(angles.x, angles.y, angles.z) * Vector3.forward;
+    internal Vector3 forward => Quaternion.Euler(angles.x, angles.y, angles.z) * Vector3.forward;
 
     public void LookAt(Transform target)
     {
