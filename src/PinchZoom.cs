@@ -26,6 +26,8 @@ public class PinchZoom : MonoBehaviour {
 				var angleDiif = angle - angle2;
 				touchWhell = angleDiif;
 
+			}else{
+				touchWhell = 0;
 			}
 			
 		}else{
