@@ -84,14 +84,14 @@ public class CameraTests : Scene
         Input.touches = new[] { At(0, -10), At(100, 10) };
         Run(0.05f);
         Assert.Equal(-20, zoom.touchWhell, 3);
+        Input.touches = new[] { At(0, 10) };
+        Run(0.05f);
+        Assert.Equal(0, zoom.touchWhell);
         Input.touches = new[] { At(0, 10), At(100, -10) };
         Run(0.05f);
         Assert.Equal(20, zoom.touchWhell, 3);
         Add<BoxCollider>("button").transform.position = new Vector3(100, 0, 50);
         Input.touches = new[] { At(0, -10), At(100, 10) };
-        Run(0.05f);
-        Assert.Equal(0, zoom.touchWhell);
-        Input.touches = new[] { At(0, 10) };
         Run(0.05f);
         Assert.Equal(0, zoom.touchWhell);
     }
