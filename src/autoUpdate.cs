@@ -10,10 +10,10 @@ public string updateUrl = "http://updates.example/cd4/cd4_upd.txt";
 
 	void Start () 
 	{
-		StartCoroutine(ChechUpdate());
+		StartCoroutine(CheckUpdate());
 	}
 
-	IEnumerator ChechUpdate ()
+	IEnumerator CheckUpdate ()
 	{
 		WWW www = new WWW(updateUrl);
 		yield return www;
