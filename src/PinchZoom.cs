@@ -15,16 +15,15 @@ public class PinchZoom : MonoBehaviour {
 			// Both touches must pass, so one finger resting on a collider blocks the whole pinch.
 			if(isValidTouch(touch1) && isValidTouch(touch2)){
 				//save touch
-				var prevDist1 = touch1.position - touch1.deltaPosition;
-				var prevDist2 = touch2.position - touch2.deltaPosition;
+				var prevPos1 = touch1.position - touch1.deltaPosition;
+				var prevPos2 = touch2.position - touch2.deltaPosition;
 
 				//calculate current touches
-				var angle = (prevDist1 - prevDist2).magnitude;
-				var angle2 = (touch1.position - touch2.position).magnitude;
+				var prevDistance = (prevPos1 - prevPos2).magnitude;
+				var distance = (touch1.position - touch2.position).magnitude;
 
 				//get the diff
-				var angleDiif = angle - angle2;
-				touchWhell = angleDiif;
+				touchWhell = prevDistance - distance;
 
 			}else{
 				touchWhell = 0;
