@@ -6,14 +6,14 @@ public class skipbutton : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		int sheck = PlayerPrefs.GetInt("ESCAPE",30);
-		if(sheck <= 0){
+		int skipsLeft = PlayerPrefs.GetInt("ESCAPE",30);
+		if(skipsLeft <= 0){
 			GetComponent<BoxCollider>().enabled = false;
 			GetComponent<UISprite>().alpha = 0.5f;
 			GetComponent<UISprite>().color = Color.gray;
 			skipcount.text ="(30/0)";
 		}else{
-			skipcount.text ="(30/"+sheck.ToString()+")";
+			skipcount.text ="(30/"+skipsLeft.ToString()+")";
 		}
 	}
 }
