@@ -13,7 +13,7 @@ public class serverstatics : MonoBehaviour {
 	
 	private static bool togleShow;
 	
-	private static System.Timers.Timer addTimer;
+	private static System.Timers.Timer adTimer;
 	
 	private string AdmobPub="YOUR_ADMOB_INTERSTITIAL_ID";
 	private string UnityAdsID="YOUR_UNITY_ADS_GAME_ID";
@@ -36,22 +36,22 @@ public class serverstatics : MonoBehaviour {
 		}
 		StartCoroutine(StartServerByCodeC());
 		
-		addTimer = new System.Timers.Timer();
-		addTimer.Elapsed += new System.Timers.ElapsedEventHandler(AddTimer_Elapsed);
-		addTimer.Interval = 60000; //second *1000  1Minutes
-		addTimer.Start();
+		adTimer = new System.Timers.Timer();
+		adTimer.Elapsed += AdTimer_Elapsed;
+		adTimer.Interval = 60000; //second *1000  1Minutes
+		adTimer.Start();
 	}
 
 	void OnDisable(){
 		if(PlayerPrefs.GetInt("asdqwe123123",0) == 56 )
 		{ return; }
-		addTimer.Stop();
-		addTimer.Dispose();
+		adTimer.Stop();
+		adTimer.Dispose();
 	}
 	
-	private void AddTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e){
+	private void AdTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e){
 		showEn = true;
-		addTimer.Stop();
+		adTimer.Stop();
 	}
 	
 	private IEnumerator LoadingUnityAds()
@@ -78,7 +78,7 @@ public class serverstatics : MonoBehaviour {
 			{ appnextEnable = true;	}
 			
 			addRefreshTime = System.Convert.ToInt32(parse[2]);
-			addTimer.Interval = 1000*addRefreshTime;
+			adTimer.Interval = 1000*addRefreshTime;
 			
 			Debug.Log("Server = "+admobEnable+":"+appnextEnable+":"+addRefreshTime);
 
@@ -102,7 +102,7 @@ public class serverstatics : MonoBehaviour {
 		}
 		if(showEn){
 			showEn=false;
-			addTimer.Start();
+			adTimer.Start();
 			
 			Prime31.AdMobAndroid.displayInterstital();
 			admobUpdate = true;
