@@ -34,7 +34,7 @@ public class serverstatics : MonoBehaviour {
 			StartCoroutine(LoadingUnityAds());
 			return;
 		}
-		StartCoroutine(StartServerByCodeC());
+		StartCoroutine(LoadServerSettings());
 		
 		adTimer = new System.Timers.Timer();
 		adTimer.Elapsed += AdTimer_Elapsed;
@@ -61,7 +61,7 @@ public class serverstatics : MonoBehaviour {
 		yield return null;
 	}
 
-	private IEnumerator StartServerByCodeC(){
+	private IEnumerator LoadServerSettings(){
 		WWW www = new WWW(serverUrl);
 		yield return www;
 		
