@@ -28,14 +28,14 @@ public class gyroCamera2 : MonoBehaviour
             return;
         }
 
-        float angle = Mathf.Atan2(Input.acceleration.z, Input.acceleration.y);
+        float pitch = Mathf.Atan2(Input.acceleration.z, Input.acceleration.y);
         float r = Mathf.Sqrt(Mathf.Pow(Input.acceleration.y, 2) + Mathf.Pow(Input.acceleration.z, 2));
         // Roll from sideways gravity: x 0.5, y -0.87, z 0 gives r 0.87, about 30 degrees, so z
         // becomes -30.
-        float angle1 = Mathf.Atan2(Input.acceleration.x, r);
+        float roll = Mathf.Atan2(Input.acceleration.x, r);
 
-        float x = angle * Mathf.Rad2Deg + 180;
-        float z = -angle1 * Mathf.Rad2Deg;
+        float x = pitch * Mathf.Rad2Deg + 180;
+        float z = -roll * Mathf.Rad2Deg;
 
         // LerpAngle takes the short way across the 0/360 wrap.
         float newZ = Mathf.LerpAngle(transform.eulerAngles.z, z, Time.deltaTime * 2.5f);
